@@ -108,12 +108,12 @@ namespace OblaRio
 
         /// <summary>
         /// Keeps five slots, RECENT_FILES_0 to 4, newest first, with duplicates and blanks removed.
-        /// Example: with A,B,C,D,E, adding C gives C,A,B,D and an empty slot 4. E is lost because
-        /// the shift drops slot 4 before compacting.
+        /// Example: with A,B,C,D,E, adding C gives C,A,B,D,E. The shift keeps slot 4 in a sixth
+        /// slot, so only when all five hold other names does the oldest fall off.
         /// </summary>
         public void AddRecentFiles(string inFileName)
         {
-            String[] Files = new String[5];
+            String[] Files = new String[6];
             int j;
 
 
@@ -139,6 +139,7 @@ namespace OblaRio
             }
 
             //入れ替え
+            Files[5] = Files[4];
             Files[4] = Files[3];
             Files[3] = Files[2];
             Files[2] = Files[1];
@@ -147,9 +148,9 @@ namespace OblaRio
             //最新
             Files[0] = inFileName;
 
-            // Compacts the non-empty names into the lowest slots, so the numbering has no gaps.
+            // Compacts the non-empty names into the lowest five slots, so the numbering has no gaps.
             j = 0;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 6 && j < 5; i++)
             {
                 if (Files[i] != "")
                 {
@@ -184,8 +185,8 @@ namespace OblaRio
         }
 
         /// <summary>
-        /// Replaces all settings. The text is split on commas, so a value containing a comma keeps
-        /// only its first part. A line with no comma gets empty text.
+        /// Replaces all settings. Each line is split at its first comma only, so a value may hold
+        /// commas. A line with no comma gets empty text.
         /// </summary>
         public void LoadParamFromTexts(string inTexts)
         {
@@ -197,7 +198,7 @@ namespace OblaRio
                 s = sr.ReadLine();
                 if (s == null)
                     break;
-                var words = s.Split(',');
+                var words = s.Split(',', 2);
                 ParamItem pi = new ParamItem();
                 if (words.Length >= 1)
                     pi.mName = words[0];
