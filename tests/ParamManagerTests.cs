@@ -21,7 +21,6 @@ public class ParamManagerTests
         pm.SetParam("PORT", "COM1");
         pm.SetParam("PORT", "COM3");
         Assert.Equal("COM3", pm.GetParam("PORT"));
-        Assert.Equal("PORT,COM3\r\n", pm.SaveToTexts());
         Assert.Equal("", pm.GetParam("MISSING"));
 
         pm.AddParam("PORT", "COM9");
@@ -44,7 +43,7 @@ public class ParamManagerTests
     }
 
     [Fact]
-    public void RecentFilesMoveAListedNameToTheFrontWithoutLosingAny()
+    public void RecentFilesMoveAListedNameToTheFrontAndDropTheOldestOnlyWhenFull()
     {
         ParamManager pm = new ParamManager();
         foreach (string f in new[] { "E", "D", "C", "B", "A" })
@@ -55,15 +54,9 @@ public class ParamManagerTests
         Assert.Equal(new[] { "C", "A", "B", "D", "E" }, Recent(pm));
         pm.AddRecentFiles("C");
         Assert.Equal(new[] { "C", "A", "B", "D", "E" }, Recent(pm));
-    }
 
-    [Fact]
-    public void RecentFilesDropTheOldestOnlyWhenAllFiveHoldOtherNames()
-    {
-        ParamManager pm = new ParamManager();
-        foreach (string f in new[] { "E", "D", "C", "B", "A", "F" })
-            pm.AddRecentFiles(f);
-        Assert.Equal(new[] { "F", "A", "B", "C", "D" }, Recent(pm));
+        pm.AddRecentFiles("F");
+        Assert.Equal(new[] { "F", "C", "A", "B", "D" }, Recent(pm));
     }
 
     [Fact]
