@@ -82,18 +82,16 @@ namespace OblaRio
         /// <returns>送信コマンド</returns>
         public String SendSpdCommand(Int32 inSpeed, Int32 inDir)
         {
-            int dir;
             int speed;
 
-            dir = (Int32)inDir;
-            speed = (Int32)inSpeed;
+            speed = inSpeed;
 
             // Clamps the speed to 0 to 1023. The direction is passed through without any range
             // check.
             if (speed < 0) speed = 0;
             else if (speed >= 1023) speed = 1023;
 
-            return "spd," + speed.ToString() + "," + dir.ToString() + ";";
+            return "spd," + speed.ToString() + "," + inDir.ToString() + ";";
         }
     }
 
